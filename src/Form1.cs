@@ -160,13 +160,13 @@ namespace Tic_Tac_Toe
 		//
 		bool checkWinningState()
 		{
-			// Check all the vertical rows
+			// Check all the horizontal rows
 			for(int i = 0; i < 3; i++)
 				if((Field[i, 0].CheckState == Field[i, 1].CheckState && Field[i, 1].CheckState == Field[i, 2].CheckState)
 					&& Field[i, 0].Checked == true)
 					return true;
 
-			// Check all the horizontal rows
+			// Check all the vertical rows
 			for(int j = 0; j < 3; j++)
 				if((Field[0, j].CheckState == Field[1, j].CheckState && Field[1, j].CheckState == Field[2, j].CheckState)
 					&& Field[0, j].Checked == true)
