@@ -188,7 +188,7 @@ namespace Tic_Tac_Toe
 		}
 
 		//
-		//	This method is called when the form during initialization.
+		//	This method is called when the form loads, during initialization.
 		//	We create a new playing field grid of 3x3 locations, specifying appropriate positioning on the screen.
 		//
 		private void Form1_Load(object sender, System.EventArgs e)
